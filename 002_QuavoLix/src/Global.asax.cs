@@ -1,0 +1,76 @@
+using System;
+using ExcelLibrary.SpreadSheet;
+using Lephone;
+using Lephone.Data;
+using Lephone.Data.Definition;
+using Lephone.Util;
+using Lephone.Web;
+using System.Net.Mail;
+
+namespace TortaRen
+{
+    public class Global : System.Web.HttpApplication
+    {
+
+        protected void Application_Start(object sender, EventArgs e)
+        {
+
+        }
+
+
+
+        protected void Session_Start(object sender, EventArgs e)
+        {
+
+            Session["labi"] = 0;
+            Session["imgi"] = 0;
+            Session["remi"] = 0;
+            Session["fori"] = 0;
+
+            Session["pa"] = 1;
+
+            Session["lab"] = 0;
+            Session["img"] = 0;
+            Session["rem"] = 0;
+            Session["for"] = 0;
+
+            Session["permisos"] = "";
+            Session["correo"] = "";
+            Session["ip"] = 0;
+            Session["usuario"] = "";
+            Session["idautocontrol"] = 0;
+            Session["nombre"] = "";
+
+        }
+
+        protected void Application_BeginRequest(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void Application_AuthenticateRequest(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void Application_Error(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void Session_End(object sender, EventArgs e)
+        {
+            Ingresos aa = Ingresos.New;
+            aa.Fecha = DateTime.Now;
+            aa.Nombre = Convert.ToString(Session["Usuario"]);
+            aa.IP = Convert.ToString(Session["ip"]);
+            aa.Tipo = "Salida";
+            aa.Save();
+        }
+
+        protected void Application_End(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,493 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Lephone.Core;
+using Lephone.Data;
+using Lephone.Data.SqlEntry;
+using System.Web.UI.DataVisualization.Charting;
+using Lephone.Data.Definition;
+using System.Drawing;
+using System.Data.SqlClient; 
+
+namespace TortaRen
+{
+    public partial class AUTOCONTROL : System.Web.UI.Page
+    {
+        private float Metlab;
+        private float Metimg;
+        private float Metrem;
+        private float Metform;
+
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            //////Sumar uso de LAB
+            Session["lab"] = Convert.ToInt32(Session["lab"]) + 1;
+            Label6.Text = Convert.ToString(Session["lab"]);
+            int uso = Convert.ToInt32(Session["lab"]);
+            int md = Convert.ToInt32(Session["labi"]);
+            labcolor(uso, md);
+        }
+        protected void Button2_Click(object sender, EventArgs e)
+        {
+            //////Resta uso de LAB
+            Session["lab"] = Convert.ToInt32(Session["lab"]) - 1;
+            Label6.Text = Convert.ToString(Session["lab"]);
+            int uso = Convert.ToInt32(Session["lab"]);
+            int md = Convert.ToInt32(Session["labi"]);
+            labcolor(uso, md);
+        }
+        protected void Button3_Click(object sender, EventArgs e)
+        {
+            //////Sumar uso de IMG
+            Session["img"] = Convert.ToInt32(Session["img"]) + 1;
+            Label7.Text = Convert.ToString(Session["img"]);
+            int uso = Convert.ToInt32(Session["img"]);
+            int md = Convert.ToInt32(Session["imgi"]);
+            imgcolor(uso, md);
+        }
+        protected void Button4_Click(object sender, EventArgs e)
+        {
+            //////Restar uso de IMG
+            Session["img"] = Convert.ToInt32(Session["img"]) - 1;
+            Label7.Text = Convert.ToString(Session["img"]);
+            int uso = Convert.ToInt32(Session["img"]);
+            int md = Convert.ToInt32(Session["imgi"]);
+            imgcolor(uso, md);
+        }
+        protected void Button5_Click(object sender, EventArgs e)
+        {
+            //////Sumar uso de REM
+            Session["rem"] = Convert.ToInt32(Session["rem"]) + 1;
+            Label8.Text = Convert.ToString(Session["rem"]);
+            int uso = Convert.ToInt32(Session["rem"]);
+            int md = Convert.ToInt32(Session["remi"]);
+            remcolor(uso, md);
+        }
+        protected void Button6_Click(object sender, EventArgs e)
+        {
+            //////Restar uso de REM
+            Session["rem"] = Convert.ToInt32(Session["rem"]) - 1;
+            Label8.Text = Convert.ToString(Session["rem"]);
+            int uso = Convert.ToInt32(Session["rem"]);
+            int md = Convert.ToInt32(Session["remi"]);
+            remcolor(uso, md);
+        }
+        protected void Button7_Click(object sender, EventArgs e)
+        {
+           // ////Sumar uso de FORM
+            Session["for"] = Convert.ToInt32(Session["for"]) + 1;
+            Label9.Text = Convert.ToString(Session["for"]);
+            int uso = Convert.ToInt32(Session["for"]);
+            int md = Convert.ToInt32(Session["fori"]);
+            forcolor(uso, md);
+        }
+        protected void Button8_Click(object sender, EventArgs e)
+        {
+            //////Restar uso de FORM
+            Session["for"] = Convert.ToInt32(Session["for"]) - 1;
+            Label9.Text = Convert.ToString(Session["for"]);
+            int uso = Convert.ToInt32(Session["for"]);
+            int md = Convert.ToInt32(Session["fori"]);
+            forcolor(uso, md);
+        }
+
+        protected void Button9_Click(object sender, EventArgs e)
+        {
+            Metas Meta = Metas.FindById(1);
+            Metlab = Meta.Metalab;
+            Metimg = Meta.Metaimg;
+            Metrem = Meta.Metarem;
+            Metform = Meta.Metaform;
+            int md = Convert.ToInt32(TextBox5.Text);
+            Session["Labi"] = (md * (Metlab/100));
+            Session["imgi"] = (md * (Metimg / 100));
+            Session["remi"] = (md * (Metrem / 100));
+            Session["fori"] = (md * (Metform / 100));
+            Session["pa"] = Convert.ToInt32(TextBox5.Text); 
+            Label2.Text = Convert.ToString(md * (Metlab / 100)); 
+            Label3.Text = Convert.ToString(md * (Metimg / 100));
+            Label4.Text = Convert.ToString(md * (Metrem / 100));
+            Label5.Text = Convert.ToString(md * (Metform / 100));
+            int uso = Convert.ToInt32(Session["lab"]);
+            int uso2 = Convert.ToInt32(Session["labi"]);
+            labcolor(uso, uso2);
+            int uso3 = Convert.ToInt32(Session["rem"]);
+            int uso4 = Convert.ToInt32(Session["remi"]);
+            remcolor(uso3, uso4);
+            int uso5 = Convert.ToInt32(Session["img"]);
+            int uso6 = Convert.ToInt32(Session["imgi"]);
+            imgcolor(uso5, uso6);
+            int uso7 = Convert.ToInt32(Session["for"]);
+            int uso8 = Convert.ToInt32(Session["fori"]);
+            forcolor(uso7, uso8);
+            
+        }
+        protected void labcolor(int y, int x)
+        {
+            if (x < y)
+            {
+                Label6.ForeColor = Color.Red;
+            }
+            else
+            {
+                Label6.ForeColor = Color.Green;
+            }
+        }
+        protected void imgcolor(int y, int x)
+        {
+            if (x < y)
+            {
+                Label7.ForeColor = Color.Red;
+            }
+            else
+            {
+                Label7.ForeColor = Color.Green;
+            }
+        }
+        protected void remcolor(int y, int x)
+        {
+            if (x < y)
+            {
+                Label8.ForeColor = Color.Red;
+            }
+            else
+            {
+                Label8.ForeColor = Color.Green;
+            }
+        }
+        protected void forcolor(int y, int x)
+        {
+            if (x < y)
+            {
+                Label9.ForeColor = Color.Red;
+            }
+            else
+            {
+                Label9.ForeColor = Color.Green;
+            }
+        }
+        protected void Button10_Click(object sender, EventArgs e) {
+            guardar(); 
+        }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            guardar();
+        }
+        protected void TextBox5_TextChanged(object sender, EventArgs e)
+        {
+            int dm = Convert.ToInt32(TextBox5.Text);
+            Session["Labi"] = (dm * (0.2));
+            Session["imgi"] = (dm * (0.1));
+            Session["remi"] = (dm * (0.1));
+            Session["fori"] = (dm * (0.7));
+            Session["pa"] = Convert.ToInt32(TextBox5.Text); 
+            Label2.Text = Convert.ToString(dm * 0.2);
+            Label3.Text = Convert.ToString(dm * 0.1);
+            Label4.Text = Convert.ToString(dm * 0.1);
+            Label5.Text = Convert.ToString(dm * 0.7);
+            int uso = Convert.ToInt32(Session["lab"]);
+            int uso2 = Convert.ToInt32(Session["labi"]);
+            labcolor(uso, uso2);
+            int uso3 = Convert.ToInt32(Session["rem"]);
+            int uso4 = Convert.ToInt32(Session["remi"]);
+            remcolor(uso3, uso4);
+            int uso5 = Convert.ToInt32(Session["img"]);
+            int uso6 = Convert.ToInt32(Session["imgi"]);
+            imgcolor(uso5, uso6);
+            int uso7 = Convert.ToInt32(Session["for"]);
+            int uso8 = Convert.ToInt32(Session["fori"]);
+            forcolor(uso7, uso8);
+        }
+        protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
+        {
+
+        }
+
+        protected void colorceldas()
+        {   //metodo para colorear las celdas donde no se han realizado los eventos y donde se han realizado correctamente
+            string ccelda;
+            float ccel;
+            try
+            {
+                ccelda = GridView1.Rows[0].Cells[3].Text;
+                ccel = float.Parse(ccelda);
+                if (ccel < Metlab)
+                {
+                    GridView1.Rows[0].Cells[3].BackColor = Color.Green;
+                    GridView1.Rows[0].Cells[3].ForeColor = Color.Black;
+                    GridView1.Rows[0].Cells[3].Font.Bold = true;
+                }
+                else
+                {
+                    GridView1.Rows[0].Cells[3].BackColor = Color.Red;
+                    GridView1.Rows[0].Cells[3].ForeColor = Color.White;
+                    GridView1.Rows[0].Cells[3].Font.Bold = true;
+                }
+            }
+            catch {
+            }
+            try
+            {
+                ccelda = GridView1.Rows[1].Cells[3].Text;
+                ccel = float.Parse(ccelda);
+                if (ccel < Metlab)
+                {
+                    GridView1.Rows[1].Cells[3].BackColor = Color.Green;
+                    GridView1.Rows[1].Cells[3].ForeColor = Color.Black;
+                    GridView1.Rows[1].Cells[3].Font.Bold = true;
+                }
+                else
+                {
+                    GridView1.Rows[1].Cells[3].BackColor = Color.Red;
+                    GridView1.Rows[1].Cells[3].ForeColor = Color.White;
+                    GridView1.Rows[1].Cells[3].Font.Bold = true;
+                }
+            }
+            catch { }
+            try
+            {
+                ccelda = GridView1.Rows[0].Cells[4].Text;
+                ccel = float.Parse(ccelda);
+                if (ccel < Metimg)
+                {
+                    GridView1.Rows[0].Cells[4].BackColor =Color.Green;
+                    GridView1.Rows[0].Cells[4].ForeColor = Color.Black;
+                    GridView1.Rows[0].Cells[4].Font.Bold = true;
+                }
+                else
+                {
+                    GridView1.Rows[0].Cells[4].BackColor = Color.Red;
+                    GridView1.Rows[0].Cells[4].ForeColor = Color.White;
+                    GridView1.Rows[0].Cells[4].Font.Bold = true;
+                }
+            }
+            catch { }
+                try
+            {
+                ccelda = GridView1.Rows[1].Cells[4].Text;
+                ccel = float.Parse(ccelda);
+                if (ccel < Metimg)
+                {
+                    GridView1.Rows[1].Cells[4].BackColor = Color.Green;
+                    GridView1.Rows[1].Cells[4].ForeColor = Color.Black;
+                    GridView1.Rows[1].Cells[4].Font.Bold = true;
+                }
+                else
+                {
+                    GridView1.Rows[1].Cells[4].BackColor = Color.Red;
+                    GridView1.Rows[1].Cells[4].ForeColor = Color.White;
+                    GridView1.Rows[1].Cells[4].Font.Bold = true;
+                }
+            }
+            catch { }
+            try
+            {
+                ccelda = GridView1.Rows[0].Cells[5].Text;
+                ccel = float.Parse(ccelda);
+                if (ccel < Metrem)
+                {
+                    GridView1.Rows[0].Cells[5].BackColor = Color.Green;
+                    GridView1.Rows[0].Cells[5].ForeColor = Color.Black;
+                    GridView1.Rows[0].Cells[5].Font.Bold = true;
+                }
+                else
+                {
+                    GridView1.Rows[0].Cells[5].BackColor = Color.Red;
+                    GridView1.Rows[0].Cells[5].ForeColor = Color.White;
+                    GridView1.Rows[0].Cells[5].Font.Bold = true;
+                }
+                
+            }
+                catch {
+                }
+            try
+            {
+                ccelda = GridView1.Rows[1].Cells[5].Text;
+                ccel = float.Parse(ccelda);
+                if (ccel < Metrem)
+                {
+                    GridView1.Rows[1].Cells[5].BackColor = Color.Green;
+                    GridView1.Rows[1].Cells[5].ForeColor = Color.Black;
+                    GridView1.Rows[1].Cells[5].Font.Bold = true;
+                }
+                else
+                {
+                    GridView1.Rows[1].Cells[5].BackColor = Color.Red;
+                    GridView1.Rows[1].Cells[5].ForeColor = Color.White;
+                    GridView1.Rows[1].Cells[5].Font.Bold = true;
+                }
+            }
+            catch { }
+            try
+            {
+                ccelda = GridView1.Rows[0].Cells[6].Text;
+                ccel = float.Parse(ccelda);
+                if (ccel < Metform)
+                {
+                    GridView1.Rows[0].Cells[6].BackColor =Color.Green;
+                    GridView1.Rows[0].Cells[6].ForeColor = Color.Black;
+                    GridView1.Rows[0].Cells[6].Font.Bold = true;
+                }
+                else
+                {
+                    GridView1.Rows[0].Cells[6].BackColor = Color.Red;
+                    GridView1.Rows[0].Cells[6].ForeColor = Color.White;
+                    GridView1.Rows[0].Cells[6].Font.Bold = true;
+                }
+            }
+            catch { }
+            try
+            {
+                ccelda = GridView1.Rows[1].Cells[6].Text;
+                ccel = float.Parse(ccelda);
+                if (ccel < Metform)
+                {
+                    GridView1.Rows[1].Cells[6].BackColor =Color.Green;
+                    GridView1.Rows[1].Cells[6].ForeColor = Color.Black;
+                    GridView1.Rows[1].Cells[6].Font.Bold = true;
+                }
+                else
+                {
+                    GridView1.Rows[1].Cells[6].BackColor = Color.Red;
+                    GridView1.Rows[1].Cells[6].ForeColor = Color.White;
+                    GridView1.Rows[1].Cells[6].Font.Bold = true;
+                }
+            }
+                catch
+            {
+                }
+ 
+        }
+
+        protected void guardar()
+        { 
+            //Metodo para guardar cada vez que se haga un cambio o cuando se cierre el navegador
+         float beaj=System.Convert.ToInt32(Session["Lab"]);
+         float beaj2=System.Convert.ToInt32(Session["img"]);
+         float beaj3=System.Convert.ToInt32(Session["rem"]);
+         float beaj4=System.Convert.ToInt32(Session["for"]);
+         float DD;
+         float DD2;
+         float DD3;
+         float DD4;
+         int df = Convert.ToInt32(Session["pa"]);
+         try
+         {
+             DD = df != 0 ? beaj / df : 0; 
+         }
+         catch (ArithmeticException)
+         {
+             DD = 0;
+         }
+         try
+         {
+             DD2 = df != 0 ? beaj2 / df : 0;
+         }
+         catch (ArithmeticException)
+         {
+             DD2 = 0;
+         }
+         try
+         {
+             DD3 = df != 0 ? beaj3 / df : 0;
+         }
+         catch (ArithmeticException)
+         {
+             DD3 = 0;
+         }
+         try
+         {
+             DD4 = df != 0 ? beaj4 / df : 0;
+         }
+         catch (ArithmeticException)
+         {
+             DD4 = 0;
+         }
+         ACTABLA jj = ACTABLA.FindById(System.Convert.ToInt32(Session["idautocontrol"]));
+            jj.LAB= Convert.ToInt32(DD*100);
+            jj.IMG = Convert.ToInt32(DD2*100);
+            jj.REM = Convert.ToInt32(DD3*100);
+            jj.FOR = Convert.ToInt32(DD4*100);
+            jj.NUMPACIENTES = System.Convert.ToInt32(Session["pa"]);
+            jj.NUMLAB = System.Convert.ToInt32(Session["Lab"]);
+            jj.NUMIMG = System.Convert.ToInt32(Session["img"]);
+            jj.NUMREM = System.Convert.ToInt32(Session["rem"]);
+            jj.NUMFOR = System.Convert.ToInt32(Session["for"]);
+            jj.Save();
+        }
+
+        protected void colorpypFami()
+        { 
+        //metodo para colorear las celdas de Frecuencia Familiar donde se supero la meta
+            try
+            {
+                for (int ff = 2; ff < 17; ff++)
+                {
+                    string usa = ""; float usa1 = 0;
+                    string usa2 = ""; float usa3 = 0;
+                    usa = GridView2.Rows[0].Cells[ff].Text;
+                    usa2 = GridView2.Rows[1].Cells[ff].Text;
+
+                    usa1 = float.Parse(usa);
+                    usa3 = float.Parse(usa2);
+                    if (usa1 > usa3)
+                    {
+                        GridView2.Rows[0].Cells[ff].BackColor = Color.Green;
+                        GridView2.Rows[0].Cells[ff].ForeColor = Color.Black;
+                        GridView2.Rows[0].Cells[ff].Font.Bold = true;
+                    }
+                    else
+                    {
+                        GridView2.Rows[0].Cells[ff].BackColor = Color.Red;
+                        GridView2.Rows[0].Cells[ff].ForeColor = Color.White;
+                        GridView2.Rows[0].Cells[ff].Font.Bold = true;
+                    }
+                }
+            }
+            catch
+            { 
+            }
+        }
+
+        protected void colorpypNeps()
+        { 
+        //metodo para colorear las celdas de NEPS donde se supero la meta
+            try
+            {
+                for (int ff = 2; ff < 17; ff++)
+                {
+                    string usa = "";float usa1 = 0;
+
+                      string usa2 = ""; float usa3 = 0;
+                     
+                     usa = GridView3.Rows[0].Cells[ff].Text;
+
+                    usa2 = "0.000";
+
+                    
+
+                    usa1 = float.Parse(usa);
+                    usa3 = float.Parse(usa2);
+                        if (usa1 <= usa3)
+                        {
+                            GridView3.Rows[0].Cells[ff].BackColor = Color.Green;
+                            GridView3.Rows[0].Cells[ff].ForeColor = Color.Black;
+                            GridView3.Rows[0].Cells[ff].Font.Bold = true;
+                        }
+                        else
+                        {
+                            GridView3.Rows[0].Cells[ff].BackColor = Color.Red;
+                            GridView3.Rows[0].Cells[ff].ForeColor = Color.White;
+                            GridView3.Rows[0].Cells[ff].Font.Bold = true;
+                        }
+                }
+            }
+            catch
+            {
+            }
+        }
+    }
+}

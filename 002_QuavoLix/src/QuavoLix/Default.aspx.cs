@@ -1,0 +1,40 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Lephone.Core;
+using Lephone.Data;
+using Lephone.Config.Framework;
+using Lephone.Data.Definition;
+using Lephone.Data.Dynamic;
+using Lephone.Logging;
+using Lephone.Logging.Impl;
+using Lephone.Processor;
+using Lephone.Tools.DotLiquid;
+using Lephone.Util.Net;
+using Lephone.Data.SqlEntry;
+using Lephone.Web;
+
+namespace TortaRen
+{
+    public partial class Default : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                DropDownList1.DataSource = LoginTabla.FindAll();             
+                DropDownList1.DataTextField ="Nombre";            
+                DropDownList1.DataBind();
+            }
+            
+        }
+        protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+           
+        }
+    }
+}

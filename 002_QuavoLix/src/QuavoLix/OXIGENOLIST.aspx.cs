@@ -1,0 +1,17 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Lephone.Core;
+using Lephone.Data;
+using Lephone.Data.Definition;
+
+namespace TortaRen
+{
+    public partial class OXIGENOLIST : System.Web.UI.Page
+    {
+        
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Lephone.Core;
+using Lephone.Data;
+using Lephone.Data.Definition;
+using System.Drawing;
+
+namespace TortaRen
+{
+    public partial class OXIGENOS : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Label2.Visible = false;
+            try
+            {
+                HttpCookie myCookie = Request.Cookies.Get("Identi");
+                TextBox3.Text = myCookie.Values.Get(0);
+                TextBox2.Text = Convert.ToString(DateTime.Now);
+                TextBox4.Text = Request.ServerVariables["REMOTE_ADDR"];
+            }
+            catch (Exception)
+	        {
+                Server.Transfer("Default.aspx");
+            }
+            
+        }
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var Oxi = OxigenosCm.New;
+                Oxi.identificacion = this.TextBox1.Text;
+                Oxi.ingreso = this.TextBox3.Text;
+                Oxi.fecha = DateTime.Now;
+                Oxi.ip = this.TextBox4.Text;
+                Oxi.tipo = DropDownList1.Text;
+                Oxi.Save();
+                Server.Transfer("INGRESOEXITOSO.aspx");
+            }
+            catch (Exception ex)
+            {
+                Label2.Visible = true;
+                Label2.ForeColor = Color.Red;
+                Label2.Font.Bold = true;
+                Label2.Text = ex.Message;
+            }
+        }
+
+        
+    }
+}
