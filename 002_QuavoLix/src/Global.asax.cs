@@ -1,10 +1,7 @@
 using System;
 using ExcelLibrary.SpreadSheet;
-using Lephone;
 using Lephone.Data;
 using Lephone.Data.Definition;
-using Lephone.Util;
-using Lephone.Web;
 using System.Net.Mail;
 
 namespace TortaRen

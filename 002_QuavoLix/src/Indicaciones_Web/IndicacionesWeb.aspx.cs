@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using System.Net.Mail;
 using System.Linq;
 using Lephone.Data.Definition;
-using Lephone.Util;
-using Lephone.Web;
 using Lephone.Data;
 
 namespace TortaRen
@@ -31,6 +29,14 @@ namespace TortaRen
         {
             T_INDICACIONES indica = T_INDICACIONES.FindById(idindica);
             TextBox1.Text = indica.INDICA;
+        }
+
+        protected void indicacionesls(string especialidad)
+        {
+            DropDownList2.DataSource = T_INDICACIONES.FindAll(Where.Eq("ESPECIALIDADES", especialidad));
+            DropDownList2.DataTextField = "NOMBRE";
+            DropDownList2.DataValueField = "Id";
+            DropDownList2.DataBind();
         }
 
         protected void especialistasls()

@@ -1,8 +1,6 @@
 using System.Web;
 using Lephone.Data;
 using Lephone.Data.Definition;
-using Lephone.Util;
-using Lephone.Web;
 using Lephone.Data;
 
 namespace TortaRen

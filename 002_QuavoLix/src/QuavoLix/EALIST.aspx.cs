@@ -6,9 +6,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Lephone.Core;
 using Lephone.Data;
-using Lephone.Data.SqlEntry;
 using System.Web.UI.DataVisualization.Charting;
 using Lephone.Data.Definition;
 

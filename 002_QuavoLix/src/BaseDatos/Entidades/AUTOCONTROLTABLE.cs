@@ -1,6 +1,5 @@
 using Lephone.Data.Definition;
 using Lephone.Data;
-using Lephone.Data.Common;
 
 namespace TortaRen
 {

@@ -7,11 +7,8 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using Lephone.Data.Driver;
-using Lephone.Util.Text;
 using System.Web.UI.DataVisualization.Charting;
 using Lephone.Data.Definition;
-using Lephone.Util;
-using Lephone.Web;
 using Lephone.Data;
 using ExcelLibrary.SpreadSheet;
 
@@ -64,8 +61,8 @@ namespace TortaRen
 
                 if (DropDownList1.SelectedItem.Text == "(Todos)")
                 {
-                    var list = EPYATEP.FindAll(Order.By("fecha").Desc);
-                    foreach (EPYATEP epy in list)
+                    var list = epatep.FindAll(Order.By("fecha").Desc);
+                    foreach (epatep epy in list)
                     {
 
                         dt.Rows.Add(epy.identificacion, epy.nombre, epy.diagnostico, epy.fecha, epy.ingreso, epy.ip);
@@ -74,8 +71,8 @@ namespace TortaRen
                 }
                 else
                 {
-                    var list = EPYATEP.FindAll(Where.Eq("ingreso", DropDownList1.SelectedItem.Text), Order.By("fecha").Desc);
-                    foreach (EPYATEP epy in list)
+                    var list = epatep.FindAll(Where.Eq("ingreso", DropDownList1.SelectedItem.Text), Order.By("fecha").Desc);
+                    foreach (epatep epy in list)
                     {
                         dt.Rows.Add(epy.identificacion, epy.nombre, epy.diagnostico, epy.fecha, epy.ingreso, epy.ip);
                     }
@@ -87,8 +84,8 @@ namespace TortaRen
             if (!IsPostBack)
             {
                 //Chart1
-                var muj = EPYATEP.FindAll(Where.Eq("nombre", 1)).Count();
-                var hom = EPYATEP.FindAll(Where.Eq("nombre", 0)).Count();
+                var muj = epatep.FindAll(Where.Eq("nombre", 1)).Count();
+                var hom = epatep.FindAll(Where.Eq("nombre", 0)).Count();
                 Chart1.Series[0].Points.AddXY("Femenino", muj);
                 Chart1.Series[0].Points.AddXY("Masculino", hom);
             }
@@ -103,7 +100,7 @@ namespace TortaRen
                 var d = DateTime.Now;
                 
 
-                foreach (EPYATEP ep in EPYATEP.FindAll())
+                foreach (epatep ep in epatep.FindAll())
                 {
                     fetal = ep.FETAL;
                     if (fetal == 1 )
@@ -130,9 +127,9 @@ namespace TortaRen
             if (!IsPostBack)
             {
                 Dictionary<string, int> nombres = new Dictionary<string, int>();
-                IDbContext context = EPYATEP.Context;
+                IDbContext context = epatep.Context;
                 IDbDriver driver = context.GetDriver();
-                DataSet dse = driver.Query("diagnostico,count(*) as registros", EPYATEP.TableName, " group by diagnostico order by count(*) desc");
+                DataSet dse = driver.Query("diagnostico,count(*) as registros", epatep.TableName, " group by diagnostico order by count(*) desc");
 
                 foreach (DataRow drr in dse.Tables[0].Rows)
                 {
@@ -164,9 +161,9 @@ namespace TortaRen
             if (!IsPostBack)
             {
                 Dictionary<string, int> nombres = new Dictionary<string, int>();
-                IDbContext context = EPYATEP.Context;
+                IDbContext context = epatep.Context;
                 IDbDriver driver = context.GetDriver();
-                DataSet dse = driver.Query("ingreso,count(*) as registros", EPYATEP.TableName, " group by ingreso order by count(*) desc");
+                DataSet dse = driver.Query("ingreso,count(*) as registros", epatep.TableName, " group by ingreso order by count(*) desc");
 
                 foreach (DataRow drr in dse.Tables[0].Rows)
                 {

@@ -4,11 +4,8 @@ using System.Web.UI.DataVisualization.Charting;
 using System.Net.Mail;
 using Lephone.Data;
 using Lephone.Data.Definition;
-using Lephone.Util;
-using Lephone.Web;
 using Lephone.Data;
 using ExcelLibrary.SpreadSheet;
-using Lephone.Util.Text;
 using System.Net;
 using Lephone.Data.Driver;
 
@@ -152,6 +149,10 @@ namespace TortaRen
         public abstract string ingreso { get; set; }
 
         public abstract string ip { get; set; }
+
+        public abstract int FETAL { get; set; }
+
+        public abstract DateTime fefecha { get; set; }
 
 
         public abstract epatep Init(string identificacion, string nombre, DateTime fecha, string ingreso, string ip);
