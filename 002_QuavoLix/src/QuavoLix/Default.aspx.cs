@@ -26,5 +26,27 @@ namespace TortaRen
         {
            
         }
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            LoginTabla usuario = LoginTabla.FindAll(Where.Eq("Nombre", DropDownList1.Text)).Find(u => u.Clave == TextBox2.Text);
+            if (usuario == null || TextBox2.Text == "")
+            {
+                return;
+            }
+            FormsAuthentication.SetAuthCookie(usuario.Nombre, false);
+            HttpCookie identi = new HttpCookie("Identi");
+            identi.Values.Add("Nombre", usuario.Nombre);
+            identi.Values.Add("Email", usuario.Email);
+            identi.Values.Add("Permisos", usuario.Permisos);
+            Response.Cookies.Add(identi);
+            Session["usuario"] = usuario.Nombre;
+            Ingresos ingreso = Ingresos.New;
+            ingreso.Fecha = DateTime.Now;
+            ingreso.Nombre = usuario.Nombre;
+            ingreso.IP = Request.ServerVariables["REMOTE_ADDR"];
+            ingreso.Tipo = "Entrada";
+            ingreso.Save();
+            Response.Redirect("Inicio.aspx");
+        }
     }
 }
