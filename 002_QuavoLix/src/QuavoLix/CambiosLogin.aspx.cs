@@ -16,6 +16,29 @@ namespace TortaRen
     {
         private String nomb;
         private long nombid;
-        
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            nomb = User.Identity.Name;
+            nombid = LoginTabla.FindAll(Where.Eq("Nombre", nomb))[0].Id;
+            Label2.Text = nomb;
+        }
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            if (TextBox1.Text == "")
+            {
+                Label3.Text = "Escriba la nueva clave.";
+                return;
+            }
+            if (TextBox1.Text != TextBox2.Text)
+            {
+                Label3.Text = "Las claves no coinciden.";
+                return;
+            }
+            LoginTabla usuario = LoginTabla.FindById(nombid);
+            usuario.Clave = TextBox1.Text;
+            usuario.Save();
+            Label3.Text = "Clave cambiada.";
+        }
     }
 }
