@@ -21,7 +21,8 @@ namespace TortaRen
                DropDownList1.DataSource = LoginTabla.FindAll().Select(x => x.Nombre);
                DropDownList1.DataBind();
 	        }
-            
+            GridView1.DataSource = EATABLA.FindAll(Where.Eq("REPORTA", DropDownList1.Text), Order.By("FECHAREPORTE").Desc);
+            GridView1.DataBind();
 
         }
         

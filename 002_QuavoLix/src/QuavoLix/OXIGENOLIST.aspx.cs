@@ -11,6 +11,10 @@ namespace TortaRen
 {
     public partial class OXIGENOLIST : System.Web.UI.Page
     {
-        
+        protected void Page_Load(object sender, System.EventArgs e)
+        {
+            GridView1.DataSource = OxigenosCm.FindAll(Order.By("fecha").Desc);
+            GridView1.DataBind();
+        }
     }
 }
