@@ -19,6 +19,20 @@ namespace TortaRen
         private float Metrem;
         private float Metform;
 
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Convert.ToInt32(Session["idautocontrol"]) == 0)
+            {
+                ACTABLA nuevo = ACTABLA.New;
+                nuevo.NOMBRE = User.Identity.Name;
+                nuevo.FECHA = new Date(DateTime.Today);
+                nuevo.DIANO = DateTime.Today.DayOfYear;
+                nuevo.ANO = DateTime.Today.Year;
+                nuevo.Save();
+                Session["idautocontrol"] = nuevo.Id;
+            }
+        }
+
         protected void Button1_Click(object sender, EventArgs e)
         {
             //////Sumar uso de LAB

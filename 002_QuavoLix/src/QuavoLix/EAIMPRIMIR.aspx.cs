@@ -17,7 +17,7 @@ namespace TortaRen
         }
         protected void Button1_Click(object sender, EventArgs e)
         {
-            string path = @"C:\MDB\DFREA.xls";
+            string path = Server.MapPath("~/App_Data/DFREA.xls");
             Workbook rk = Workbook.Load(path);
             Worksheet ws = rk.Worksheets[0];
             ws.Cells[1, 1] = new Cell("Preuba 1,1");
