@@ -48,16 +48,26 @@ INSERT INTO T_INDICACIONES (NOMBRE, ESPECIALIDADES, INDICA) VALUES ('Dieta', 'Ca
             inicio.Environment["NOBUILD"] = "1";
             proceso = Process.Start(inicio);
             Url = "http://127.0.0.1:" + puerto + "/";
-            using var cliente = new HttpClient();
-            for (var limite = DateTime.Now.AddMinutes(2); ; Thread.Sleep(500))
+            for (var limite = DateTime.Now.AddMinutes(2); !Responde(); Thread.Sleep(500))
             {
-                try
+                if (DateTime.Now > limite)
                 {
-                    if (cliente.GetAsync(Url + "Default.aspx").Result.IsSuccessStatusCode) break;
+                    Dispose();
+                    Assert.Fail("El sitio no respondió en " + Url);
                 }
-                catch (AggregateException) when (DateTime.Now < limite)
-                {
-                }
+            }
+        }
+
+        bool Responde()
+        {
+            using var cliente = new HttpClient();
+            try
+            {
+                return cliente.GetAsync(Url + "Default.aspx").Result.IsSuccessStatusCode;
+            }
+            catch (AggregateException)
+            {
+                return false;
             }
         }
 
