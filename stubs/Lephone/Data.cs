@@ -47,11 +47,13 @@ namespace Lephone.Data
 
     internal class SqliteDriver : IDbContext, IDbDriver
     {
-        private readonly ConnectionStringSettings settings;
+        private readonly string connectionString;
+        private readonly DbProviderFactory factory;
 
         public SqliteDriver(ConnectionStringSettings settings)
         {
-            this.settings = settings;
+            connectionString = settings.ConnectionString;
+            factory = DbProviderFactories.GetFactory(settings.ProviderName);
         }
 
         public IDbDriver GetDriver()
@@ -63,7 +65,7 @@ namespace Lephone.Data
         {
             var dataSet = new DataSet();
             using (var connection = Open())
-            using (var adapter = DbProviderFactories.GetFactory(settings.ProviderName).CreateDataAdapter())
+            using (var adapter = factory.CreateDataAdapter())
             {
                 adapter.SelectCommand = Command(connection, "select " + columns + " from \"" + table + "\"" + tail);
                 adapter.Fill(dataSet);
@@ -73,8 +75,8 @@ namespace Lephone.Data
 
         internal DbConnection Open()
         {
-            var connection = DbProviderFactories.GetFactory(settings.ProviderName).CreateConnection();
-            connection.ConnectionString = settings.ConnectionString;
+            var connection = factory.CreateConnection();
+            connection.ConnectionString = connectionString;
             connection.Open();
             return connection;
         }
