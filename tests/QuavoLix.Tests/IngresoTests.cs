@@ -78,15 +78,19 @@ namespace QuavoLix.Tests
         {
             var navegador = sitio.Navegador();
             navegador.Entrar("Dora", "d1");
+            var clave = sitio.Sql("SELECT Clave FROM LoginTabla WHERE Nombre = 'Dora'");
             navegador.Abrir("CambiosLogin.aspx");
             Assert.Contains(">Dora</span>", navegador.Html);
             navegador.Pulsar("Button1", ("TextBox1", ""), ("TextBox2", ""));
             Assert.Contains("Escriba la nueva clave.", navegador.Html);
             navegador.Pulsar("Button1", ("TextBox1", "nueva"), ("TextBox2", "distinta"));
             Assert.Contains("Las claves no coinciden.", navegador.Html);
-            Assert.Equal("d1", sitio.Sql("SELECT Clave FROM LoginTabla WHERE Nombre = 'Dora'"));
+            Assert.Equal(clave, sitio.Sql("SELECT Clave FROM LoginTabla WHERE Nombre = 'Dora'"));
             navegador.Pulsar("Button1", ("TextBox1", "nueva"), ("TextBox2", "nueva"));
             Assert.Contains("Clave cambiada.", navegador.Html);
+            clave = sitio.Sql("SELECT Clave FROM LoginTabla WHERE Nombre = 'Dora'");
+            Assert.DoesNotContain("nueva", clave);
+            Assert.Matches("^[A-Za-z0-9+/=]{24}:[A-Za-z0-9+/=]{44}$", clave);
             var otro = sitio.Navegador();
             otro.Entrar("Dora", "nueva");
             Assert.EndsWith("/Inicio.aspx", otro.Direccion.AbsolutePath);

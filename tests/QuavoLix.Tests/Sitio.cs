@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -12,10 +13,11 @@ namespace QuavoLix.Tests
     /// </summary>
     public class Sitio : IDisposable
     {
-        const string Datos = @"
-INSERT INTO LoginTabla (Nombre, Clave, Email, Permisos) VALUES ('Ana', 'a1', 'ana@clinica.co', 'AUX'),
-    ('Beto', 'b1', 'beto@clinica.co', 'MGESP'), ('Carla', 'c1', 'carla@clinica.co', 'MG'),
-    ('Eva', 'e1', 'eva@clinica.co', 'ENF'), ('Dora', 'd1', 'dora@clinica.co', 'OD'), ('UsuarioAdmin', 'admin', 'admin@clinica.co', 'ADMIN');
+        static readonly string Datos = $@"
+INSERT INTO LoginTabla (Nombre, Clave, Email, Permisos) VALUES ('Ana', '{Clave("a1")}', 'ana@clinica.co', 'AUX'),
+    ('Beto', '{Clave("b1")}', 'beto@clinica.co', 'MGESP'), ('Carla', '{Clave("c1")}', 'carla@clinica.co', 'MG'),
+    ('Eva', '{Clave("e1")}', 'eva@clinica.co', 'ENF'), ('Dora', '{Clave("d1")}', 'dora@clinica.co', 'OD'),
+    ('UsuarioAdmin', '{Clave("admin")}', 'admin@clinica.co', 'ADMIN');
 INSERT INTO TIPOEA (TIPOEVENTOAD) VALUES ('Caída'), ('Error de medicación');
 INSERT INTO T_ESPECIALIDADES (ESPECIALIDAD) VALUES ('Cardiología'), ('Pediatría');
 INSERT INTO T_INDICACIONES (NOMBRE, ESPECIALIDADES, INDICA) VALUES ('Dieta', 'Cardiología', 'Dieta baja en sal'),
@@ -56,6 +58,13 @@ INSERT INTO T_INDICACIONES (NOMBRE, ESPECIALIDADES, INDICA) VALUES ('Dieta', 'Ca
                     Assert.Fail("El sitio no respondió en " + Url);
                 }
             }
+        }
+
+        /// <summary>The Clave column for a password: "salt:hash" of PBKDF2-SHA256, here with a zero salt.</summary>
+        static string Clave(string clave)
+        {
+            var sal = new byte[16];
+            return Convert.ToBase64String(sal) + ":" + Convert.ToBase64String(Rfc2898DeriveBytes.Pbkdf2(clave, sal, 10000, HashAlgorithmName.SHA256, 32));
         }
 
         bool Responde()

@@ -36,7 +36,7 @@ namespace TortaRen
                 return;
             }
             LoginTabla usuario = LoginTabla.FindById(nombid);
-            usuario.Clave = TextBox1.Text;
+            usuario.Clave = LoginTabla.Cifrar(TextBox1.Text);
             usuario.Save();
             Label3.Text = "Clave cambiada.";
         }

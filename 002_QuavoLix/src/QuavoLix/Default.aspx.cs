@@ -28,7 +28,7 @@ namespace TortaRen
         }
         protected void Button1_Click(object sender, EventArgs e)
         {
-            LoginTabla usuario = LoginTabla.FindAll(Where.Eq("Nombre", DropDownList1.Text)).Find(u => u.Clave == TextBox2.Text);
+            LoginTabla usuario = LoginTabla.FindAll(Where.Eq("Nombre", DropDownList1.Text)).Find(u => u.ClaveEs(TextBox2.Text));
             if (usuario == null || TextBox2.Text == "")
             {
                 return;

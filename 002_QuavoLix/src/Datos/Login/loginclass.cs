@@ -1,4 +1,5 @@
 using System;
+using System.Security.Cryptography;
 using Lephone.Data;
 using Lephone.Data.Definition;
 using Lephone.Data;
@@ -25,6 +26,26 @@ namespace TortaRen
         public abstract string Email { get; set; }
 
         public abstract string Permisos { get; set; }
+
+        // La clave se guarda como "sal:resumen" (Base64) de PBKDF2-SHA256, nunca en claro.
+        public static string Cifrar(string clave)
+        {
+            byte[] sal = new byte[16];
+            RandomNumberGenerator.Create().GetBytes(sal);
+            return Cifrar(clave, sal);
+        }
+
+        private static string Cifrar(string clave, byte[] sal)
+        {
+            byte[] resumen = new Rfc2898DeriveBytes(clave, sal, 10000, HashAlgorithmName.SHA256).GetBytes(32);
+            return Convert.ToBase64String(sal) + ":" + Convert.ToBase64String(resumen);
+        }
+
+        public bool ClaveEs(string clave)
+        {
+            string[] partes = String.Concat(Clave).Split(':');
+            return partes.Length == 2 && Cifrar(clave, Convert.FromBase64String(partes[0])) == Clave;
+        }
 
     }
 
