@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace QuavoLix.Tests
@@ -58,6 +59,27 @@ namespace QuavoLix.Tests
             navegador.Cookies.GetAllCookies()["Identi"].Expired = true;
             navegador.Abrir("EPYATEP.aspx");
             Assert.Contains("<title>\r\n\tQuavoLix - Ingreso", navegador.Html);
+        }
+
+        [Fact]
+        public void UnaCookieIdentiAlteradaNoCambiaElUsuarioNiSusPermisos()
+        {
+            sitio.Sql(@"INSERT INTO epatep (identificacion, nombre, diagnostico, fecha, ingreso, ip, FETAL) VALUES
+                ('CB-1', 'P9', 'TEP', '2026-03-04 08:00:00', 'Beto', '127.0.0.1', 0);");
+            var navegador = sitio.Navegador();
+            navegador.Entrar("Ana", "a1");
+            navegador.Cookies.GetAllCookies()["Identi"].Value = "Nombre=UsuarioAdmin&Email=admin@clinica.co&Permisos=ADMIN";
+            var html = navegador.Abrir("Inicio.aspx");
+            Assert.Contains("disabled=\"true\"", Regex.Matches(html, "<a class=\"(popout )?level\\d\"[^>]*>")[1].Value);
+            navegador.Abrir("EPYATEP.aspx");
+            navegador.Pulsar("Button1", ("TextBox1", "EP-201"), ("TextBox2", "Paciente Tres"), ("TextBox6", "TEP"));
+            navegador.Abrir("OXIGENOS.aspx");
+            navegador.Pulsar("Button1", ("TextBox1", "OX-301"), ("DropDownList1", "Bala de oxígeno"));
+            Assert.Equal("Ana|Ana", sitio.Sql("SELECT e.ingreso || '|' || o.ingreso FROM epatep e, OxigenosCm o"
+                + " WHERE e.identificacion = 'EP-201' AND o.identificacion = 'OX-301'"));
+            html = navegador.Abrir("EPYATEPLIST.aspx");
+            Assert.Contains("<td>EP-201</td>", html);
+            Assert.DoesNotContain("<td>CB-1</td>", html);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace TortaRen
             try
             {
                 HttpCookie myCookie = Request.Cookies.Get("Identi");
-                TextBox5.Text = myCookie.Values.Get(0);
+                TextBox5.Text = myCookie.Values.Get(0) != null ? User.Identity.Name : "";
                 TextBox3.Text = Convert.ToString(DateTime.Now);
                 TextBox4.Text = Request.ServerVariables["REMOTE_ADDR"];
             }

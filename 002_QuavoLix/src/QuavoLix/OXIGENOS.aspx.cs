@@ -19,7 +19,7 @@ namespace TortaRen
             try
             {
                 HttpCookie myCookie = Request.Cookies.Get("Identi");
-                TextBox3.Text = myCookie.Values.Get(0);
+                TextBox3.Text = myCookie.Values.Get(0) != null ? User.Identity.Name : "";
                 TextBox2.Text = Convert.ToString(DateTime.Now);
                 TextBox4.Text = Request.ServerVariables["REMOTE_ADDR"];
             }

@@ -20,10 +20,10 @@ namespace TortaRen
             {
                 string saludo = null;
                 HttpCookie myCookie = this.Request.Cookies.Get("Identi");
-                this.Session["usuario"] = myCookie.Values.Get(0);
+                this.Session["usuario"] = this.Page.User.Identity.Name;
                 saludo = "Usuario: " + myCookie.Values.Get(0) + " | Correo: " + myCookie.Values.Get(1) + " | Permisos: " + myCookie.Values.Get(2) + " | Su IP: " + ipa;
                 this.Label1.Text = saludo;
-                string dff = myCookie.Values.Get(2);
+                string dff = LoginTabla.FindAll(Where.Eq("Nombre", this.Page.User.Identity.Name))[0].Permisos;
                 switch (dff)
                 {
                     case "MG":
