@@ -29,6 +29,25 @@ namespace QuavoLix.Tests
         }
 
         [Fact]
+        public void AutocontrolCalculaLasMetasConLasGuardadas()
+        {
+            sitio.Sql("UPDATE Metas SET Metalab = 50, Metaimg = 25, Metarem = 75, Metaform = 100 WHERE Id = 1;");
+            try
+            {
+                var navegador = sitio.Navegador();
+                navegador.Entrar("Carla", "c1");
+                navegador.Abrir("AUTOCONTROL.aspx");
+                var html = navegador.Disparar("TextBox5", ("TextBox5", "8"));
+                var metas = Regex.Matches(html, "id=\"ctl00_ContentPlaceHolder1_Label[2-5]\">([^<]*)<").Select(m => m.Groups[1].Value);
+                Assert.Equal("4|2|6|8", string.Join("|", metas));
+            }
+            finally
+            {
+                sitio.Sql("UPDATE Metas SET Metalab = 20, Metaimg = 10, Metarem = 10, Metaform = 70 WHERE Id = 1;");
+            }
+        }
+
+        [Fact]
         public void IndicacionesPorEspecialidad()
         {
             var navegador = sitio.Navegador();

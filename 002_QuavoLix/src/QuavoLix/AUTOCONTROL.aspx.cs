@@ -190,16 +190,21 @@ namespace TortaRen
         }
         protected void TextBox5_TextChanged(object sender, EventArgs e)
         {
+            Metas Meta = Metas.FindById(1);
+            Metlab = Meta.Metalab;
+            Metimg = Meta.Metaimg;
+            Metrem = Meta.Metarem;
+            Metform = Meta.Metaform;
             int dm = Convert.ToInt32(TextBox5.Text);
-            Session["Labi"] = (dm * (0.2));
-            Session["imgi"] = (dm * (0.1));
-            Session["remi"] = (dm * (0.1));
-            Session["fori"] = (dm * (0.7));
+            Session["Labi"] = (dm * (Metlab / 100));
+            Session["imgi"] = (dm * (Metimg / 100));
+            Session["remi"] = (dm * (Metrem / 100));
+            Session["fori"] = (dm * (Metform / 100));
             Session["pa"] = Convert.ToInt32(TextBox5.Text); 
-            Label2.Text = Convert.ToString(dm * 0.2);
-            Label3.Text = Convert.ToString(dm * 0.1);
-            Label4.Text = Convert.ToString(dm * 0.1);
-            Label5.Text = Convert.ToString(dm * 0.7);
+            Label2.Text = Convert.ToString(dm * (Metlab / 100));
+            Label3.Text = Convert.ToString(dm * (Metimg / 100));
+            Label4.Text = Convert.ToString(dm * (Metrem / 100));
+            Label5.Text = Convert.ToString(dm * (Metform / 100));
             int uso = Convert.ToInt32(Session["lab"]);
             int uso2 = Convert.ToInt32(Session["labi"]);
             labcolor(uso, uso2);

@@ -27,5 +27,5 @@ CREATE TABLE OxigenosCm (Id INTEGER PRIMARY KEY, identificacion TEXT, tipo TEXT,
 CREATE TABLE correosepatep (Id INTEGER PRIMARY KEY, Correo TEXT, periocidad TEXT);
 CREATE TABLE epatep (Id INTEGER PRIMARY KEY, identificacion TEXT, nombre TEXT, diagnostico TEXT, fecha DATETIME, ingreso TEXT,
     ip TEXT, FETAL INTEGER, fefecha DATETIME);
--- The goals that AUTOCONTROL.TextBox5_TextChanged uses: 20/10/10/70.
+-- The goals (percent of the patients) that AUTOCONTROL reads: 20/10/10/70.
 INSERT INTO Metas (Id, Metalab, Metaimg, Metarem, Metaform) VALUES (1, 20, 10, 10, 70);
