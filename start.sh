@@ -1,13 +1,13 @@
 #!/usr/bin/env bash
 # Builds QuavoLix and serves it on http://127.0.0.1:$PORT/ through mono-fastcgi-server4 behind nginx.
-# PORT (8080), FCGI_PORT (9000) and WEBROOT (002_QuavoLix/src/QuavoLix) come from the environment;
+# PORT (8080), FCGI_PORT (9000) and WEBROOT (src/QuavoLix) come from the environment;
 # NOBUILD=1 skips the build. Both servers stop when this script ends.
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
-WEBROOT=$(realpath "${WEBROOT:-002_QuavoLix/src/QuavoLix}")
-[ -n "$NOBUILD" ] || dotnet build 002_QuavoLix/src/QuavoLix.csproj -nologo -v q
+WEBROOT=$(realpath "${WEBROOT:-src/QuavoLix}")
+[ -n "$NOBUILD" ] || dotnet build src/QuavoLix.csproj -nologo -v q
 [ -f "$WEBROOT/App_Data/QuavoLix.db" ] || sqlite3 "$WEBROOT/App_Data/QuavoLix.db" < "$WEBROOT/App_Data/QuavoLix.sql"
 RUN=$(mktemp -d)
 cat > "$RUN/nginx.conf" <<CONF

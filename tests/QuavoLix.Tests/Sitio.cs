@@ -34,7 +34,7 @@ INSERT INTO T_INDICACIONES (NOMBRE, ESPECIALIDADES, INDICA) VALUES ('Dieta', 'Ca
             {
                 repo = Path.GetDirectoryName(repo.TrimEnd('/'));
             }
-            var origen = Path.Combine(repo, "002_QuavoLix/src/QuavoLix");
+            var origen = Path.Combine(repo, "src/QuavoLix");
             foreach (var archivo in Directory.GetFiles(origen, "*", SearchOption.AllDirectories).Where(a => !a.EndsWith(".db")))
             {
                 var destino = Path.Combine(Raiz, Path.GetRelativePath(origen, archivo));
