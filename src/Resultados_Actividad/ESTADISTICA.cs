@@ -1,7 +1,6 @@
 using System.Web;
 using Lephone.Data;
 using Lephone.Data.Definition;
-using Lephone.Data;
 
 namespace TortaRen
 {

@@ -4,7 +4,6 @@ using System.Web.UI.DataVisualization.Charting;
 using System.Net.Mail;
 using Lephone.Data;
 using Lephone.Data.Definition;
-using Lephone.Data;
 using ExcelLibrary.SpreadSheet;
 using System.Net;
 using Lephone.Data.Driver;

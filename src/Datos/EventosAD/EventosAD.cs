@@ -1,7 +1,6 @@
 using System;
 using Lephone.Data;
 using Lephone.Data.Definition;
-using Lephone.Data;
 
 
 namespace TortaRen

@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 using Lephone.Data;
 using Lephone.Data.Definition;
-using Lephone.Data;
 
 namespace TortaRen
 {
