@@ -41,7 +41,7 @@ namespace TortaRen
 
         protected void especialistasls()
         {
-            DropDownList1.DataSource = T_ESPECIALIDADES.FindAll().OrderBy(P => P.ESPECIALIDAD); ;
+            DropDownList1.DataSource = T_ESPECIALIDADES.FindAll().OrderBy(P => P.ESPECIALIDAD);
             DropDownList1.DataTextField = "ESPECIALIDAD";
             DropDownList1.DataBind();
         }

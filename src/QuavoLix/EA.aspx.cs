@@ -31,8 +31,8 @@ namespace TortaRen
         {
             try
             {
-                var qqq = (System.Web.Security.FormsIdentity)User.Identity;
-                System.Web.Security.FormsAuthenticationTicket ticket = qqq.Ticket;
+                var qqq = (FormsIdentity)User.Identity;
+                FormsAuthenticationTicket ticket = qqq.Ticket;
                 var eat = EATABLA.New;
                 eat.FECHAREPORTE = DateTime.Now;
                 eat.IDENTIFICACIONPACIENTE = this.TextBox1.Text;

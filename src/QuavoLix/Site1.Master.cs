@@ -79,7 +79,7 @@ namespace TortaRen
         {
             HttpCookie myCookie = this.Request.Cookies.Get("Identi");
             String nos = myCookie.Values.Get(0);
-            System.Web.Security.FormsAuthentication.SignOut();
+            FormsAuthentication.SignOut();
             this.Session.Abandon();
             this.Response.Redirect("Default.aspx");
         }

@@ -19,10 +19,10 @@ namespace TortaRen
     public abstract class T_INDICACIONES : DbObjectModel<T_INDICACIONES>
     {
         [AllowNull]
-        [Lephone.Data.Definition.Length(255)]
+        [Length(255)]
         public abstract string NOMBRE { get; set; }
 
-        [Lephone.Data.Definition.Length(255)]
+        [Length(255)]
         [AllowNull]
         public abstract string ESPECIALIDADES { get; set; }
 
