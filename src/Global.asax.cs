@@ -57,12 +57,12 @@ namespace TortaRen
 
         protected void Session_End(object sender, EventArgs e)
         {
-            Ingresos aa = Ingresos.New;
-            aa.Fecha = DateTime.Now;
-            aa.Nombre = Convert.ToString(Session["Usuario"]);
-            aa.IP = Convert.ToString(Session["ip"]);
-            aa.Tipo = "Salida";
-            aa.Save();
+            Ingresos ingreso = Ingresos.New;
+            ingreso.Fecha = DateTime.Now;
+            ingreso.Nombre = Convert.ToString(Session["usuario"]);
+            ingreso.IP = Convert.ToString(Session["ip"]);
+            ingreso.Tipo = "Salida";
+            ingreso.Save();
         }
 
         protected void Application_End(object sender, EventArgs e)

@@ -114,7 +114,7 @@ namespace TortaRen
             Metrem = Meta.Metarem;
             Metform = Meta.Metaform;
             int md = Convert.ToInt32(TextBox5.Text);
-            Session["Labi"] = (md * (Metlab/100));
+            Session["labi"] = (md * (Metlab/100));
             Session["imgi"] = (md * (Metimg / 100));
             Session["remi"] = (md * (Metrem / 100));
             Session["fori"] = (md * (Metform / 100));
@@ -196,7 +196,7 @@ namespace TortaRen
             Metrem = Meta.Metarem;
             Metform = Meta.Metaform;
             int dm = Convert.ToInt32(TextBox5.Text);
-            Session["Labi"] = (dm * (Metlab / 100));
+            Session["labi"] = (dm * (Metlab / 100));
             Session["imgi"] = (dm * (Metimg / 100));
             Session["remi"] = (dm * (Metrem / 100));
             Session["fori"] = (dm * (Metform / 100));
@@ -382,58 +382,58 @@ namespace TortaRen
         protected void guardar()
         { 
             //Metodo para guardar cada vez que se haga un cambio o cuando se cierre el navegador
-         float beaj=System.Convert.ToInt32(Session["Lab"]);
-         float beaj2=System.Convert.ToInt32(Session["img"]);
-         float beaj3=System.Convert.ToInt32(Session["rem"]);
-         float beaj4=System.Convert.ToInt32(Session["for"]);
-         float DD;
-         float DD2;
-         float DD3;
-         float DD4;
-         int df = Convert.ToInt32(Session["pa"]);
+         float usoLab=Convert.ToInt32(Session["lab"]);
+         float usoImg=Convert.ToInt32(Session["img"]);
+         float usoRem=Convert.ToInt32(Session["rem"]);
+         float usoFor=Convert.ToInt32(Session["for"]);
+         float proporcionLab;
+         float proporcionImg;
+         float proporcionRem;
+         float proporcionFor;
+         int pacientes = Convert.ToInt32(Session["pa"]);
          try
          {
-             DD = df != 0 ? beaj / df : 0; 
+             proporcionLab = pacientes != 0 ? usoLab / pacientes : 0; 
          }
          catch (ArithmeticException)
          {
-             DD = 0;
+             proporcionLab = 0;
          }
          try
          {
-             DD2 = df != 0 ? beaj2 / df : 0;
+             proporcionImg = pacientes != 0 ? usoImg / pacientes : 0;
          }
          catch (ArithmeticException)
          {
-             DD2 = 0;
+             proporcionImg = 0;
          }
          try
          {
-             DD3 = df != 0 ? beaj3 / df : 0;
+             proporcionRem = pacientes != 0 ? usoRem / pacientes : 0;
          }
          catch (ArithmeticException)
          {
-             DD3 = 0;
+             proporcionRem = 0;
          }
          try
          {
-             DD4 = df != 0 ? beaj4 / df : 0;
+             proporcionFor = pacientes != 0 ? usoFor / pacientes : 0;
          }
          catch (ArithmeticException)
          {
-             DD4 = 0;
+             proporcionFor = 0;
          }
-         ACTABLA jj = ACTABLA.FindById(System.Convert.ToInt32(Session["idautocontrol"]));
-            jj.LAB= Convert.ToInt32(DD*100);
-            jj.IMG = Convert.ToInt32(DD2*100);
-            jj.REM = Convert.ToInt32(DD3*100);
-            jj.FOR = Convert.ToInt32(DD4*100);
-            jj.NUMPACIENTES = System.Convert.ToInt32(Session["pa"]);
-            jj.NUMLAB = System.Convert.ToInt32(Session["Lab"]);
-            jj.NUMIMG = System.Convert.ToInt32(Session["img"]);
-            jj.NUMREM = System.Convert.ToInt32(Session["rem"]);
-            jj.NUMFOR = System.Convert.ToInt32(Session["for"]);
-            jj.Save();
+         ACTABLA registro = ACTABLA.FindById(Convert.ToInt32(Session["idautocontrol"]));
+            registro.LAB= Convert.ToInt32(proporcionLab*100);
+            registro.IMG = Convert.ToInt32(proporcionImg*100);
+            registro.REM = Convert.ToInt32(proporcionRem*100);
+            registro.FOR = Convert.ToInt32(proporcionFor*100);
+            registro.NUMPACIENTES = Convert.ToInt32(Session["pa"]);
+            registro.NUMLAB = Convert.ToInt32(Session["lab"]);
+            registro.NUMIMG = Convert.ToInt32(Session["img"]);
+            registro.NUMREM = Convert.ToInt32(Session["rem"]);
+            registro.NUMFOR = Convert.ToInt32(Session["for"]);
+            registro.Save();
         }
 
         protected void colorpypFami()
