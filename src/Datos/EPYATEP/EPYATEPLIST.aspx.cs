@@ -94,19 +94,16 @@ namespace TortaRen
                 //Chart1                      
                 
 
-                var fetal = 1;               
                 int semana = 0;
                 int cuarentena = 0;
-                var d = DateTime.Now;
+                var hoy = DateTime.Now;
                 
 
                 foreach (epatep ep in epatep.FindAll())
                 {
-                    fetal = ep.FETAL;
-                    if (fetal == 1 )
+                    if (ep.FETAL == 1 )
                     {
-                        DateTime _fechaepy = Convert.ToDateTime(String.Concat(ep.fefecha));
-                        semana = Convert.ToInt32((_fechaepy - d).TotalDays / 7) * -1;
+                        semana = Convert.ToInt32((ep.fefecha - hoy).TotalDays / 7) * -1;
                         if(semana >= 40)
                         {
                             cuarentena = cuarentena + 1;
@@ -142,10 +139,9 @@ namespace TortaRen
                 foreach (KeyValuePair<string, int> dd in nombres)
                 {
 
-                    String idddd = dd.Key;
                     if (contar <= 5)
                     {
-                        Chart2.Series[0].Points.AddXY(" " + idddd + " " + ":   " + " " + dd.Value, dd.Value);
+                        Chart2.Series[0].Points.AddXY(" " + dd.Key + " " + ":   " + " " + dd.Value, dd.Value);
                         contar = contar + 1;
                     }
                     if (contar == 5)
@@ -177,10 +173,9 @@ namespace TortaRen
                 foreach (KeyValuePair<string, int> dd in nombres)
                 {
 
-                    String idddd = dd.Key;
                     if (contar <= 5)
                     {
-                        Chart3.Series[0].Points.AddXY(" " + idddd + " " + ":   " + " " + dd.Value, dd.Value);
+                        Chart3.Series[0].Points.AddXY(" " + dd.Key + " " + ":   " + " " + dd.Value, dd.Value);
                         contar = contar + 1;
                     }
                     if (contar == 5)
