@@ -443,14 +443,14 @@ namespace TortaRen
             {
                 for (int ff = 2; ff < 17; ff++)
                 {
-                    string usa = ""; float usa1 = 0;
-                    string usa2 = ""; float usa3 = 0;
-                    usa = GridView2.Rows[0].Cells[ff].Text;
-                    usa2 = GridView2.Rows[1].Cells[ff].Text;
+                    string textoValor = ""; float valor = 0;
+                    string textoMeta = ""; float meta = 0;
+                    textoValor = GridView2.Rows[0].Cells[ff].Text;
+                    textoMeta = GridView2.Rows[1].Cells[ff].Text;
 
-                    usa1 = float.Parse(usa);
-                    usa3 = float.Parse(usa2);
-                    if (usa1 > usa3)
+                    valor = float.Parse(textoValor);
+                    meta = float.Parse(textoMeta);
+                    if (valor > meta)
                     {
                         GridView2.Rows[0].Cells[ff].BackColor = Color.Green;
                         GridView2.Rows[0].Cells[ff].ForeColor = Color.Black;
@@ -476,19 +476,19 @@ namespace TortaRen
             {
                 for (int ff = 2; ff < 17; ff++)
                 {
-                    string usa = "";float usa1 = 0;
+                    string textoValor = "";float valor = 0;
 
-                      string usa2 = ""; float usa3 = 0;
+                      string textoMeta = ""; float meta = 0;
                      
-                     usa = GridView3.Rows[0].Cells[ff].Text;
+                     textoValor = GridView3.Rows[0].Cells[ff].Text;
 
-                    usa2 = "0.000";
+                    textoMeta = "0.000";
 
                     
 
-                    usa1 = float.Parse(usa);
-                    usa3 = float.Parse(usa2);
-                        if (usa1 <= usa3)
+                    valor = float.Parse(textoValor);
+                    meta = float.Parse(textoMeta);
+                        if (valor <= meta)
                         {
                             GridView3.Rows[0].Cells[ff].BackColor = Color.Green;
                             GridView3.Rows[0].Cells[ff].ForeColor = Color.Black;

@@ -31,8 +31,8 @@ namespace TortaRen
         {
             try
             {
-                var qqq = (FormsIdentity)User.Identity;
-                FormsAuthenticationTicket ticket = qqq.Ticket;
+                var identidad = (FormsIdentity)User.Identity;
+                FormsAuthenticationTicket ticket = identidad.Ticket;
                 var eat = EATABLA.New;
                 eat.FECHAREPORTE = DateTime.Now;
                 eat.IDENTIFICACIONPACIENTE = this.TextBox1.Text;

@@ -33,14 +33,14 @@ namespace TortaRen
         {
            try
             {
-                var qqq = epatep.New;
-                qqq.identificacion = this.TextBox1.Text;
-                qqq.nombre = this.TextBox2.Text;
-                qqq.diagnostico = this.TextBox6.Text;
-                qqq.fecha = DateTime.Now;
-                qqq.ingreso = this.TextBox5.Text;
-                qqq.ip = this.Request.ServerVariables["REMOTE_ADDR"];
-                qqq.Save();
+                var epy = epatep.New;
+                epy.identificacion = this.TextBox1.Text;
+                epy.nombre = this.TextBox2.Text;
+                epy.diagnostico = this.TextBox6.Text;
+                epy.fecha = DateTime.Now;
+                epy.ingreso = this.TextBox5.Text;
+                epy.ip = this.Request.ServerVariables["REMOTE_ADDR"];
+                epy.Save();
                 Server.Transfer("INGRESOEXITOSO.aspx");
            }
            catch (Exception ex)

@@ -23,8 +23,8 @@ namespace TortaRen
                 this.Session["usuario"] = this.Page.User.Identity.Name;
                 saludo = "Usuario: " + myCookie.Values.Get(0) + " | Correo: " + myCookie.Values.Get(1) + " | Permisos: " + myCookie.Values.Get(2) + " | Su IP: " + ipa;
                 this.Label1.Text = saludo;
-                string dff = LoginTabla.FindAll(Where.Eq("Nombre", this.Page.User.Identity.Name))[0].Permisos;
-                switch (dff)
+                string permisos = LoginTabla.FindAll(Where.Eq("Nombre", this.Page.User.Identity.Name))[0].Permisos;
+                switch (permisos)
                 {
                     case "MG":
                         this.Menu1.Items[1].Enabled = false;
