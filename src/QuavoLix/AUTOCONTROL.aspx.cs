@@ -137,9 +137,9 @@ namespace TortaRen
             forcolor(uso7, uso8);
             
         }
-        protected void labcolor(int y, int x)
+        protected void labcolor(int uso, int meta)
         {
-            if (x < y)
+            if (meta < uso)
             {
                 Label6.ForeColor = Color.Red;
             }
@@ -148,9 +148,9 @@ namespace TortaRen
                 Label6.ForeColor = Color.Green;
             }
         }
-        protected void imgcolor(int y, int x)
+        protected void imgcolor(int uso, int meta)
         {
-            if (x < y)
+            if (meta < uso)
             {
                 Label7.ForeColor = Color.Red;
             }
@@ -159,9 +159,9 @@ namespace TortaRen
                 Label7.ForeColor = Color.Green;
             }
         }
-        protected void remcolor(int y, int x)
+        protected void remcolor(int uso, int meta)
         {
-            if (x < y)
+            if (meta < uso)
             {
                 Label8.ForeColor = Color.Red;
             }
@@ -170,9 +170,9 @@ namespace TortaRen
                 Label8.ForeColor = Color.Green;
             }
         }
-        protected void forcolor(int y, int x)
+        protected void forcolor(int uso, int meta)
         {
-            if (x < y)
+            if (meta < uso)
             {
                 Label9.ForeColor = Color.Red;
             }

@@ -18,10 +18,10 @@ namespace TortaRen
         protected void Button1_Click(object sender, EventArgs e)
         {
             string path = Server.MapPath("~/App_Data/DFREA.xls");
-            Workbook rk = Workbook.Load(path);
-            Worksheet ws = rk.Worksheets[0];
+            Workbook libro = Workbook.Load(path);
+            Worksheet ws = libro.Worksheets[0];
             ws.Cells[1, 1] = new Cell("Preuba 1,1");
-            rk.Save(path);
+            libro.Save(path);
         }
         
     }

@@ -45,7 +45,6 @@ namespace TortaRen
             }
             catch (SmtpException ex)
             {
-                var respuesta = ex.StatusCode;
                 return ex.Message + " / " + ex.Data+" / ";
 
 
