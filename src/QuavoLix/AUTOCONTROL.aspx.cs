@@ -190,33 +190,7 @@ namespace TortaRen
         }
         protected void TextBox5_TextChanged(object sender, EventArgs e)
         {
-            Metas Meta = Metas.FindById(1);
-            Metlab = Meta.Metalab;
-            Metimg = Meta.Metaimg;
-            Metrem = Meta.Metarem;
-            Metform = Meta.Metaform;
-            int dm = Convert.ToInt32(TextBox5.Text);
-            Session["labi"] = (dm * (Metlab / 100));
-            Session["imgi"] = (dm * (Metimg / 100));
-            Session["remi"] = (dm * (Metrem / 100));
-            Session["fori"] = (dm * (Metform / 100));
-            Session["pa"] = Convert.ToInt32(TextBox5.Text); 
-            Label2.Text = Convert.ToString(dm * (Metlab / 100));
-            Label3.Text = Convert.ToString(dm * (Metimg / 100));
-            Label4.Text = Convert.ToString(dm * (Metrem / 100));
-            Label5.Text = Convert.ToString(dm * (Metform / 100));
-            int uso = Convert.ToInt32(Session["lab"]);
-            int uso2 = Convert.ToInt32(Session["labi"]);
-            labcolor(uso, uso2);
-            int uso3 = Convert.ToInt32(Session["rem"]);
-            int uso4 = Convert.ToInt32(Session["remi"]);
-            remcolor(uso3, uso4);
-            int uso5 = Convert.ToInt32(Session["img"]);
-            int uso6 = Convert.ToInt32(Session["imgi"]);
-            imgcolor(uso5, uso6);
-            int uso7 = Convert.ToInt32(Session["for"]);
-            int uso8 = Convert.ToInt32(Session["fori"]);
-            forcolor(uso7, uso8);
+            Button9_Click(sender, e);
         }
         protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
         {
