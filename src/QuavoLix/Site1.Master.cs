@@ -21,7 +21,7 @@ namespace TortaRen
                 string saludo = null;
                 HttpCookie myCookie = this.Request.Cookies.Get("Identi");
                 this.Session["usuario"] = this.Page.User.Identity.Name;
-                saludo = "Usuario: " + myCookie.Values.Get(0) + " | Correo: " + myCookie.Values.Get(1) + " | Permisos: " + myCookie.Values.Get(2) + " | Su IP: " + ipa;
+                saludo = "Usuario: " + myCookie?.Values.Get(0) + " | Correo: " + myCookie?.Values.Get(1) + " | Permisos: " + myCookie?.Values.Get(2) + " | Su IP: " + ipa;
                 this.Label1.Text = saludo;
                 string permisos = LoginTabla.FindAll(Where.Eq("Nombre", this.Page.User.Identity.Name))[0].Permisos;
                 switch (permisos)
@@ -78,7 +78,8 @@ namespace TortaRen
         protected void LinkButton1_Click(object sender, EventArgs e)
         {
             HttpCookie myCookie = this.Request.Cookies.Get("Identi");
-            String nos = myCookie.Values.Get(0);
+            String nos = myCookie?.Values.Get(0);
+            this.Response.Cookies.Add(new HttpCookie("Identi") { Expires = DateTime.Now.AddDays(-1) });
             FormsAuthentication.SignOut();
             this.Session.Abandon();
             this.Response.Redirect("Default.aspx");

@@ -69,6 +69,20 @@ namespace QuavoLix.Tests
                 Thread.Sleep(100);
             }
             Assert.Equal("1", sitio.Sql("SELECT count(*) FROM Ingresos WHERE Nombre = 'Eva' AND Tipo = 'Salida'"));
+            Assert.Null(navegador.Cookies.GetAllCookies()["Identi"]);
+            navegador.Abrir("Inicio.aspx");
+            Assert.EndsWith("/Default.aspx", navegador.Direccion.AbsolutePath);
+        }
+
+        [Fact]
+        public void SinLaCookieIdentiElMenuSigueElPermisoYSePuedeSalir()
+        {
+            var navegador = sitio.Navegador();
+            navegador.Entrar("Ana", "a1");
+            navegador.Cookies.GetAllCookies()["Identi"].Expired = true;
+            var html = navegador.Abrir("Inicio.aspx");
+            Assert.Contains("disabled=\"true\"", Regex.Matches(html, "<a class=\"(popout )?level\\d\"[^>]*>")[1].Value);
+            navegador.Disparar("LinkButton1");
             navegador.Abrir("Inicio.aspx");
             Assert.EndsWith("/Default.aspx", navegador.Direccion.AbsolutePath);
         }
