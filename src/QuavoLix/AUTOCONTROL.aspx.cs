@@ -113,7 +113,10 @@ namespace TortaRen
             Metimg = Meta.Metaimg;
             Metrem = Meta.Metarem;
             Metform = Meta.Metaform;
-            int md = Convert.ToInt32(TextBox5.Text);
+            if (!int.TryParse(TextBox5.Text, out int md))
+            {
+                return;
+            }
             Session["labi"] = (md * (Metlab/100));
             Session["imgi"] = (md * (Metimg / 100));
             Session["remi"] = (md * (Metrem / 100));

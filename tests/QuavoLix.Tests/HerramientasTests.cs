@@ -40,6 +40,9 @@ namespace QuavoLix.Tests
                 var html = navegador.Disparar("TextBox5", ("TextBox5", "8"));
                 var metas = Regex.Matches(html, "id=\"ctl00_ContentPlaceHolder1_Label[2-5]\">([^<]*)<").Select(m => m.Groups[1].Value);
                 Assert.Equal("4|2|6|8", string.Join("|", metas));
+                html = navegador.Disparar("TextBox5", ("TextBox5", ""));
+                metas = Regex.Matches(html, "id=\"ctl00_ContentPlaceHolder1_Label[2-5]\">([^<]*)<").Select(m => m.Groups[1].Value);
+                Assert.Equal("4|2|6|8", string.Join("|", metas));
             }
             finally
             {
