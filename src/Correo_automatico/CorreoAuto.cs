@@ -36,5 +36,10 @@ public class CorreoAuto
         {
             return e.Message;
         }
+        finally
+        {
+            correo.Dispose();
+            smtp.Dispose();
+        }
     }
 }

@@ -49,6 +49,11 @@ namespace TortaRen
 
 
             }
+            finally
+            {
+                correo.Dispose();
+                smtp.Dispose();
+            }
         }
 
         public string EnviarcorreoGmail(string de, string para, string asunto, string cuerpo, string usuariocorreo, string clave)
@@ -79,6 +84,11 @@ namespace TortaRen
             {
 
                 return ex.Message;
+            }
+            finally
+            {
+                correo.Dispose();
+                smtp.Dispose();
             }
         }
 
