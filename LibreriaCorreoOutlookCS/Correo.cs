@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using Microsoft.Office.Interop.Outlook;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
@@ -7,25 +8,43 @@ namespace LibreriaCorreoOutlookCS
     {
         public string enviar(string user, string pass, string para, string asunto, string mensaje)
         {
+            Outlook.Application oApp = null;
+            Outlook.NameSpace oOutlook = null;
+            Outlook.MailItem oMail = null;
             try
             {
-                Outlook.Application oApp = new Outlook.Application();
-                Outlook.NameSpace oOutlook = oApp.GetNamespace("mapi");
+                oApp = new Outlook.Application();
+                oOutlook = oApp.GetNamespace("mapi");
                 oOutlook.Logon(user, pass, false, true);
-                Outlook.MailItem oMail = (Outlook.MailItem)oApp.CreateItem(Outlook.OlItemType.olMailItem);
+                oMail = (Outlook.MailItem)oApp.CreateItem(Outlook.OlItemType.olMailItem);
                 oMail.To = para;
                 oMail.Subject = asunto;
                 oMail.HTMLBody = mensaje;
                 oMail.Send();
-                oOutlook.Logoff();
-                oMail = null;
-                oOutlook = null;
-                oApp = null;
                 return "mensaje enviado";
             }
             catch (System.Exception e)
             {
                 return e.Message;
+            }
+            finally
+            {
+                if (oMail != null)
+                {
+                    Marshal.ReleaseComObject(oMail);
+                }
+                if (oOutlook != null)
+                {
+                    oOutlook.Logoff();
+                    Marshal.ReleaseComObject(oOutlook);
+                }
+                if (oApp != null)
+                {
+                    Marshal.ReleaseComObject(oApp);
+                }
+                oMail = null;
+                oOutlook = null;
+                oApp = null;
             }
         }
     }
