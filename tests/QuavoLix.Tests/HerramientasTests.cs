@@ -37,12 +37,9 @@ namespace QuavoLix.Tests
                 var navegador = sitio.Navegador();
                 navegador.Entrar("Carla", "c1");
                 navegador.Abrir("AUTOCONTROL.aspx");
-                var html = navegador.Disparar("TextBox5", ("TextBox5", "8"));
-                var metas = Regex.Matches(html, "id=\"ctl00_ContentPlaceHolder1_Label[2-5]\">([^<]*)<").Select(m => m.Groups[1].Value);
-                Assert.Equal("4|2|6|8", string.Join("|", metas));
-                html = navegador.Disparar("TextBox5", ("TextBox5", ""));
-                metas = Regex.Matches(html, "id=\"ctl00_ContentPlaceHolder1_Label[2-5]\">([^<]*)<").Select(m => m.Groups[1].Value);
-                Assert.Equal("4|2|6|8", string.Join("|", metas));
+                string Metas(string html) => string.Join("|", Regex.Matches(html, "id=\"ctl00_ContentPlaceHolder1_Label[2-5]\">([^<]*)<").Select(m => m.Groups[1].Value));
+                Assert.Equal("4|2|6|8", Metas(navegador.Disparar("TextBox5", ("TextBox5", "8"))));
+                Assert.Equal("4|2|6|8", Metas(navegador.Disparar("TextBox5", ("TextBox5", ""))));
             }
             finally
             {
