@@ -49,13 +49,14 @@ namespace TortaRen
                 eat.FECHAANALISIS = Convert.ToDateTime("01/01/1900 12:00:00 am");
                 eat.PUBLICAR = "No";
                 eat.Save();
-                Server.Transfer("INGRESOEXITOSO.aspx");
             }
             catch (Exception a)
             {
                 Label2.Visible = true;
                 Label2.Text = "Error: " + a.Message;
+                return;
             }
+            Server.Transfer("INGRESOEXITOSO.aspx");
         
             
         }

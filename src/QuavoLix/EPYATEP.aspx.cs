@@ -41,7 +41,6 @@ namespace TortaRen
                 epy.ingreso = this.TextBox5.Text;
                 epy.ip = this.Request.ServerVariables["REMOTE_ADDR"];
                 epy.Save();
-                Server.Transfer("INGRESOEXITOSO.aspx");
            }
            catch (Exception ex)
            {
@@ -49,7 +48,9 @@ namespace TortaRen
                Label2.ForeColor = Color.Red;
                Label2.Font.Bold = true;
                Label2.Text = ex.Message;
+               return;
            }
+           Server.Transfer("INGRESOEXITOSO.aspx");
         }
     }
 }

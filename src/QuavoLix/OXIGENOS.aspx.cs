@@ -40,7 +40,6 @@ namespace TortaRen
                 Oxi.ip = this.TextBox4.Text;
                 Oxi.tipo = DropDownList1.Text;
                 Oxi.Save();
-                Server.Transfer("INGRESOEXITOSO.aspx");
             }
             catch (Exception ex)
             {
@@ -48,7 +47,9 @@ namespace TortaRen
                 Label2.ForeColor = Color.Red;
                 Label2.Font.Bold = true;
                 Label2.Text = ex.Message;
+                return;
             }
+            Server.Transfer("INGRESOEXITOSO.aspx");
         }
 
         
